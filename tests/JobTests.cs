@@ -8,10 +8,13 @@ public class JobTests {
 	[Fact]
 	public void CatEatsWhileFoodIsInItsTrigger () {
 		s.cat.SendMessage ("OnTriggerEnter", s.food);
+		s.cat.SendMessage ("OnTriggerEnter", s.food);
+		s.cat.SendMessage ("OnTriggerExit", s.food);
 		Object.PlayFrame ();
 		Assert.Equal (Cat.State.Eat, s.cat.state);
 		Assert.False (s.head.enabled);
 		s.cat.SendMessage ("OnTriggerExit", s.food);
+		s.cat.SendMessage ("OnTriggerEnter", new GameObject ().AddComponent<Collider> ());
 		Object.PlayFrame ();
 		Assert.Equal (Cat.State.Idle, s.cat.state);
 		Assert.True (s.head.enabled);
@@ -48,7 +51,25 @@ public class JobTests {
 
 	[Fact]
 	public void CatchTriggerDetectsItsLayer () {
-		s.hand.ct.Check ();
-		Assert.Same (s.food.gameObject, s.hand.ct.detectedObj);
+		CatchTrigger ct = s.hand.ct;
+		Collider other = new GameObject ().AddComponent<Collider> ();
+		ct.Check ();
+		other.transform.position = new Vector3 (0, -0.7f, 2);
+		ct.SendMessage ("OnTriggerEnter", other);
+		ct.Check ();
+		Assert.Same (s.food.gameObject, ct.detectedObj);
+		other.transform.position = s.food.transform.position = new Vector3 (0, -1.1f, 2);
+		ct.Check ();
+		Assert.Null (ct.detectedObj);
+		ct.SendMessage ("OnTriggerEnter", s.food);
+		ct.SendMessage ("OnTriggerExit", s.food);
+		Assert.Null (ct.detectedObj);
+	}
+
+	[Fact]
+	public void TryCatchWithNothingDetectedFlips () {
+		s.hand.TryCatch ();
+		Assert.True (s.hand.catchButton.activeSelf);
+		Assert.False (s.hand.freeButton.activeSelf);
 	}
 }
