@@ -25,10 +25,14 @@ public class Cat : MonoBehaviour {
 	}
 	
 	void Update () {
+		State last = state;
 		if (ct.food) {
 			state = State.Eat;
 		} else {
 			state = State.Idle;
+		}
+		if (state == last) {
+			return;
 		}
 		switch (state) {
 		case State.Idle:

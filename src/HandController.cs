@@ -31,6 +31,9 @@ public class HandController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if (Input.GetKeyDown (KeyCode.E)) {
+			TryCatch ();
+		}
 	}
 
 	void FixedUpdate()
@@ -48,9 +51,6 @@ public class HandController : MonoBehaviour {
 		zV = CrossPlatformInputManager.GetAxis ("Mouse Y");
 		yV = CrossPlatformInputManager.GetAxis ("Vertical");
 		yH = CrossPlatformInputManager.GetAxis ("Horizontal")*angularSensivity;
-		if (Input.GetKeyDown (KeyCode.E)) {
-			TryCatch ();
-		}
 
 		moveVector = new Vector3 (zH, yV, zV);
 		rot = new Quaternion (0.0f, 0.0f, -yH, rootBone.rotation.w);
@@ -68,8 +68,7 @@ public class HandController : MonoBehaviour {
 
 	public void TryCatch()
 	{
-		// Flips even when nothing is detected to grab.
-		isCatch = !isCatch;
+		isCatch = catchingObj == null && ct.detectedObj != null;
 		catchButton.SetActive (isCatch ? true : false);
 		freeButton.SetActive (isCatch ? false : true);
 		anime.SetBool ("isCatch", isCatch);

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine and its sample CrossPlatformInputManager: only what src/ calls.
+// Stand-in for Unity and its sample CrossPlatformInputManager: only what src/ calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,9 +9,9 @@ namespace UnityEngine {
 		public static List<Component> components = new ();
 		public static T FindObjectOfType<T> () => components.OfType<T> ().FirstOrDefault ();
 		public static void Destroy (Component c) => components.Remove (c);
-		// The frame loop: Start once, then FixedUpdate and Update, on each enabled script.
-		public static void PlayFrame () {
-			foreach (string step in new[] { "Start", "FixedUpdate", "Update" })
+		// The frame loop: Start once, then fixedSteps FixedUpdates and Update, on each enabled script.
+		public static void PlayFrame (int fixedSteps = 1) {
+			foreach (string step in new[] { "Start" }.Concat (Enumerable.Repeat ("FixedUpdate", fixedSteps)).Append ("Update"))
 				foreach (MonoBehaviour b in components.OfType<MonoBehaviour> ().Where (b => b.enabled && (step != "Start" || !b.started)).ToList ()) {
 					Call (b, step);
 					b.started = true;
@@ -76,7 +76,8 @@ namespace UnityEngine {
 	public class Collider : Component { }
 
 	public class Animator : Component {
-		public void SetTrigger (string name) { }
+		public int triggers;
+		public void SetTrigger (string name) => triggers++;
 		public void SetBool (string name, bool value) { }
 	}
 

@@ -18,6 +18,8 @@ public class JobTests {
 		Object.PlayFrame ();
 		Assert.Equal (Cat.State.Idle, s.cat.state);
 		Assert.True (s.head.enabled);
+		Object.PlayFrame ();
+		Assert.Equal (2, s.cat.GetComponent<Animator> ().triggers);
 	}
 
 	[Fact]
@@ -41,9 +43,11 @@ public class JobTests {
 
 	[Fact]
 	public void HandCatchesAndFrees () {
+		s.hand.TryCatch ();
 		s.hand.ct.SendMessage ("OnTriggerEnter", s.food);
 		Input.pressed.Add (KeyCode.E);
-		Object.PlayFrame ();
+		Object.PlayFrame (2);
+		Assert.True (s.hand.catchButton.activeSelf);
 		Assert.Same (s.hand.rootBone, s.food.GetComponent<FixedJoint> ().connectedBody);
 		s.hand.TryCatch ();
 		Assert.Null (s.food.GetComponent<FixedJoint> ());
@@ -64,12 +68,5 @@ public class JobTests {
 		ct.SendMessage ("OnTriggerEnter", s.food);
 		ct.SendMessage ("OnTriggerExit", s.food);
 		Assert.Null (ct.detectedObj);
-	}
-
-	[Fact]
-	public void TryCatchWithNothingDetectedFlips () {
-		s.hand.TryCatch ();
-		Assert.True (s.hand.catchButton.activeSelf);
-		Assert.False (s.hand.freeButton.activeSelf);
 	}
 }
