@@ -69,8 +69,8 @@ public class HandController : MonoBehaviour {
 	public void TryCatch()
 	{
 		isCatch = catchingObj == null && ct.detectedObj != null;
-		catchButton.SetActive (isCatch ? true : false);
-		freeButton.SetActive (isCatch ? false : true);
+		catchButton.SetActive (isCatch);
+		freeButton.SetActive (!isCatch);
 		anime.SetBool ("isCatch", isCatch);
 		if (catchingObj == null) {
 			if (ct.detectedObj != null) {
