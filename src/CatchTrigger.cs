@@ -33,14 +33,14 @@ public class CatchTrigger : MonoBehaviour {
 
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.collider.gameObject.layer == LayerMask.NameToLayer (layerMask)) {
-			detectedObj = col.collider.gameObject;
+		if (col.gameObject.layer == LayerMask.NameToLayer (layerMask)) {
+			detectedObj = col.gameObject;
 			Debug.Log ("Enter");
 		}
 	}
 	void OnTriggerExit(Collider col)
 	{
-		if (col.collider.gameObject.layer == LayerMask.NameToLayer (layerMask)) {
+		if (col.gameObject.layer == LayerMask.NameToLayer (layerMask)) {
 			detectedObj = null;
 			Debug.Log ("Exit");
 		}

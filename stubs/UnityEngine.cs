@@ -44,7 +44,6 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 		public Rigidbody rigidbody => gameObject.rigidbody;
-		public Collider collider => GetComponent<Collider> ();
 		public T GetComponent<T> () where T : Component => gameObject.GetComponent<T> ();
 		public bool CompareTag (string tag) => gameObject.tag == tag;
 		public void SendMessage (string name, object value) {
