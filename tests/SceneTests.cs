@@ -2,7 +2,7 @@ using UnityEngine;
 using UnitySampleAssets.CrossPlatformInput;
 using Xunit;
 
-public class JobTests {
+public class SceneTests {
 	Scene s = new Scene ();
 
 	[Fact]
